@@ -23,7 +23,7 @@ public class Rolling : MonoBehaviour
 	    } else if (GameManager.Instance.f_RollingY >= 0.8) {
 	        iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash("x", (float) -2, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
 	        GameObject.Find("YeahSound").audio.Play();
-	        GameManager.Instance.i_Rolling = .75f;
+	        GameManager.Instance.f_RollingY = .75f;
 	    }
 	}
 
