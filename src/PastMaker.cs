@@ -215,8 +215,8 @@ public class PastMaker : MonoBehaviour {
 		GameObject.Find ("PizzaParticel1").particleSystem.Emit(10);
 		GameObject.Find ("YeahSound").audio.Play();
 
-		Destroy(gameObject.GetComponent<Drag1>());
-		Destroy(gameObject.GetComponent<Collider>());
+		Destroy(GameObject.Find("Green-Slice").GetComponent<Drag1>());
+		Destroy(GameObject.Find("Green-Slice").GetComponent<Collider>());
 	}
 	
 	private void Spoon()
