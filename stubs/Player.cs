@@ -23,7 +23,6 @@ public class Player
 		Engine.Reset ();
 		Application.LoadLevel (0);
 		Engine.Frame ();
-		Engine.Frame ();
 	}
 
 	/// <summary>

@@ -10,8 +10,8 @@ using System.Linq;
 namespace UnityEngine
 {
 	/// <summary>
-	/// One frame: the pointer's message, Start and Update of the enabled scripts on active objects,
-	/// coroutines, then the destroys and a pending level load.
+	/// One frame: the pointer's message, Update of the enabled scripts on active objects, each
+	/// started first, coroutines, then the destroys and a pending level load, whose scripts start.
 	/// </summary>
 	internal static class Engine
 	{
@@ -41,16 +41,7 @@ namespace UnityEngine
 			if (pressed != null && pressed.activeInHierarchy && pressed.GetComponent<Collider> () != null && pressed.GetComponent<Collider> ().enabled) {
 				pressed.SendMessage (mouseMessage);
 			}
-			List<MonoBehaviour> behaviours = GameObject.all.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
-			foreach (MonoBehaviour behaviour in behaviours) {
-				if (!behaviour.destroyed && behaviour.enabled && behaviour.gameObject.activeInHierarchy) {
-					if (!behaviour.started) {
-						behaviour.started = true;
-						behaviour.Call ("Start");
-					}
-					behaviour.Call ("Update");
-				}
-			}
+			Behaviours (true);
 			frame++;
 			foreach (Routine routine in routines.ToList ()) {
 				if (routine.owner.destroyed) {
@@ -72,6 +63,27 @@ namespace UnityEngine
 				pendingLevel = -1;
 				Console.WriteLine ("scene " + Application.loadedLevel);
 				Scenes.Load (Application.loadedLevel);
+				Behaviours (false);
+			}
+		}
+
+		/// <summary>
+		/// Starts each enabled script on an active object that has not started yet, then, when
+		/// updating, calls its Update.
+		/// </summary>
+		private static void Behaviours (bool update)
+		{
+			List<MonoBehaviour> behaviours = GameObject.all.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).ToList ();
+			foreach (MonoBehaviour behaviour in behaviours) {
+				if (!behaviour.destroyed && behaviour.enabled && behaviour.gameObject.activeInHierarchy) {
+					if (!behaviour.started) {
+						behaviour.started = true;
+						behaviour.Call ("Start");
+					}
+					if (update) {
+						behaviour.Call ("Update");
+					}
+				}
 			}
 		}
 
