@@ -109,8 +109,7 @@ public class Player
 			return null;
 		}
 		Vector3 point = Camera.main.WorldToScreenPoint (target.transform.position);
-		Collider collider = target.GetComponent<Collider> ();
-		if (collider == null || !collider.enabled || point.x < 0 || point.x > 960 || point.y < 0 || point.y > 640) {
+		if (!Engine.Pressable (target) || point.x < 0 || point.x > 960 || point.y < 0 || point.y > 640) {
 			Console.WriteLine (name + ": nothing to press");
 			return null;
 		}

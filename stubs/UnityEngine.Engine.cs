@@ -38,7 +38,7 @@ namespace UnityEngine
 
 		internal static void Frame (GameObject pressed = null, string mouseMessage = null)
 		{
-			if (pressed != null && pressed.activeInHierarchy && pressed.GetComponent<Collider> () != null && pressed.GetComponent<Collider> ().enabled) {
+			if (pressed != null && pressed.activeInHierarchy && Pressable (pressed)) {
 				pressed.SendMessage (mouseMessage);
 			}
 			Behaviours (true);
@@ -65,6 +65,15 @@ namespace UnityEngine
 				Scenes.Load (Application.loadedLevel);
 				Behaviours (false);
 			}
+		}
+
+		/// <summary>
+		/// The pointer reaches only objects with an enabled collider.
+		/// </summary>
+		internal static bool Pressable (GameObject gameObject)
+		{
+			Collider collider = gameObject.GetComponent<Collider> ();
+			return collider != null && collider.enabled;
 		}
 
 		/// <summary>
