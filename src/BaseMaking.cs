@@ -35,7 +35,7 @@ public class BaseMaking : MonoBehaviour
 	    // This check runs every frame, so the rotate tween and both flags are applied again on
 	    // every frame while i_Rolling stays at 1.7 or more.
 	    if (GameManager.Instance.i_Rolling >= 1.7f) {
-            iTween.RotateTo(GameObject.Find("Dough"), iTween.Hash("rotate", new Vector3(0, 0, 90), "time", 0.5f, "easetype", iTween.EaseType.linear));
+            iTween.RotateTo(GameObject.Find("Dough"), iTween.Hash("rotation", new Vector3(0, 0, 90), "time", 0.5f, "easetype", iTween.EaseType.linear));
             GameManager.Instance.b_OnX = true;
 	        GameManager.Instance.b_OnY = true;
         }
@@ -207,7 +207,7 @@ public class BaseMaking : MonoBehaviour
 	private void SpoonMove ()
 	{
         // The spoon follows the iTweenPath named "Spoon" for 4 seconds.
-        iTween.MoveTo (GameObject.Find ("Spoon"), iTween.Hash ("path", iTweenPath.GetPath ("Spoon"), "time", 4f, "easetype", iTween.EaseType.linear, "oncomplete", "SpoonAnimStop", "oncmpletetarget", gameObject));
+        iTween.MoveTo (GameObject.Find ("Spoon"), iTween.Hash ("path", iTweenPath.GetPath ("Spoon"), "time", 4f, "easetype", iTween.EaseType.linear, "oncomplete", "SpoonAnimStop", "oncompletetarget", gameObject));
 		GameObject.Find ("SpoonMix").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 1);
 		GameObject.Find ("SpoonMix").GetComponent<tk2dSpriteAnimator> ().Play ();
 		// Plain assignment replaces any handler already set. The next step runs when the SpoonMix

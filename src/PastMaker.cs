@@ -239,7 +239,7 @@ public class PastMaker : MonoBehaviour {
 	{
 		// Follows the editor path "SpoonPath" for 4s.
 		iTween.MoveTo(GameObject.Find ("Spoon"),iTween.Hash("path",iTweenPath.GetPath("SpoonPath"),"time",4f,"easetype",iTween.EaseType.linear,
-			"oncomplete","SpoonAnimStop","oncmpletetarget",gameObject));
+			"oncomplete","SpoonAnimStop","oncompletetarget",gameObject));
 		
 		GameObject.Find("SpoonMix").GetComponent<tk2dSprite>().color = new Color(1,1,1,1);
 		
