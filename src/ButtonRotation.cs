@@ -11,8 +11,7 @@ public class ButtonRotation : MonoBehaviour {
 	void Start () {
         // Pre-rotates to the opposite side so the ping-pong tween sweeps the full arc, e.g. from
         // +20 to -20 degrees for the default.
-        float minusValue = rotationValue * -1;
-        gameObject.transform.Rotate(new Vector3(0, 0, minusValue));
+        gameObject.transform.Rotate(new Vector3(0, 0, -rotationValue));
         iTween.RotateTo(gameObject, iTween.Hash("z", rotationValue, "time", time, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear));
 	}
 	

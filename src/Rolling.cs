@@ -21,7 +21,7 @@ public class Rolling : MonoBehaviour
 	        // pushes the value back up.
 	        GameManager.Instance.i_Rolling = .75f;
 	    } else if (GameManager.Instance.f_RollingY >= 0.8) {
-	        iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash("x", (float) -2, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
+	        iTween.MoveTo(GameObject.Find("NextLevel"), iTween.Hash("x", -2f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
 	        GameObject.Find("YeahSound").audio.Play();
 	        GameManager.Instance.f_RollingY = .75f;
 	    }
