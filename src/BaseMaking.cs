@@ -218,7 +218,7 @@ public class BaseMaking : MonoBehaviour
 	/// <summary>
 	/// The parameters go unused but are required by the AnimationCompleted delegate.
 	/// </summary>
-	private void SpoonBack (tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	private void SpoonBack (tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 		GameObject.Find ("PizzaParticel1").particleSystem.Emit (30);
 		GameObject.Find ("YeahSound").audio.Play ();

@@ -254,7 +254,7 @@ public class PastMaker : MonoBehaviour {
 	/// <summary>
 	/// The signature must match tk2dSpriteAnimator.AnimationCompleted.
 	/// </summary>
-	void SpoonBack(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+	void SpoonBack(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
 	{
 		GameObject.Find("PizzaParticel1").particleSystem.Emit(30);
 		GameObject.Find("YeahSound").audio.Play();

@@ -37,45 +37,45 @@ public class Topping : MonoBehaviour {
         // Clones an existing scene object as a template. GameObject.Find only returns active
         // objects, so each template must be active. Setting parent keeps the world position given
         // here.
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Mashrom"), new Vector3(0.5f, 1, 0), Quaternion.identity);
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Mashrom"), new Vector3(0.5f, 1, 0), Quaternion.identity);
         GameObject.Find("ClickSound").audio.Play();
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BtnTwo()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Green"), new Vector3(-0.5f, -0.5f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Green"), new Vector3(-0.5f, -0.5f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BtnThree()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Tomato"), new Vector3(-0.76f, -0.5f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Tomato"), new Vector3(-0.76f, -0.5f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BtnFour()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Capsicum"), new Vector3(-0.5f, -0.69f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Capsicum"), new Vector3(-0.5f, -0.69f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BtnFive()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("RedChilli"), new Vector3(0.38f, -0.54f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("RedChilli"), new Vector3(0.38f, -0.54f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BtnSix()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Oninon"), new Vector3(0.19f,-1.56f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Oninon"), new Vector3(0.19f,-1.56f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BtnSeven()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("BlackMashrom"), new Vector3(0.12f, -0.27f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("BlackMashrom"), new Vector3(0.12f, -0.27f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void BackBtn()
     {
@@ -92,44 +92,44 @@ public class Topping : MonoBehaviour {
     void MBtnOne()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Meat"), new Vector3(-0.55f, -0.14f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Meat"), new Vector3(-0.55f, -0.14f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBtnTwo()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Chiken"), new Vector3(-0.63f, -1.32f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Chiken"), new Vector3(-0.63f, -1.32f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBtnThree()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Fish"), new Vector3(-0.3f, -1.16f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Fish"), new Vector3(-0.3f, -1.16f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBtnFour()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Meat-4"), new Vector3(-1.17f, -0.18f ,0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Meat-4"), new Vector3(-1.17f, -0.18f ,0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBtnFive()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("WhiteCheez"), new Vector3(-0.8f, 0.2f, 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("WhiteCheez"), new Vector3(-0.8f, 0.2f, 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBtnSix()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("Cheez"), new Vector3(0.3147832f, -0.2965235f , 0), Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("Cheez"), new Vector3(0.3147832f, -0.2965235f , 0), Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBtnSeven()
     {
         GameObject.Find("ClickSound").audio.Play();
-        GameObject a = (GameObject)Instantiate(GameObject.Find("YellowCheez"), new Vector3(-0.73f,0.9f, 0),Quaternion.identity);
-        a.transform.parent = GameObject.Find("ColneObject").transform;
+        GameObject topping = (GameObject)Instantiate(GameObject.Find("YellowCheez"), new Vector3(-0.73f,0.9f, 0),Quaternion.identity);
+        topping.transform.parent = GameObject.Find("ColneObject").transform;
     }
     void MBackBtn()
     {
@@ -200,7 +200,7 @@ public class Topping : MonoBehaviour {
         // Assigning with = replaces any handler already set on AnimationCompleted.
         GameObject.Find("Pizza").GetComponent<tk2dSpriteAnimator>().AnimationCompleted = StopAnim;
     }
-    void StopAnim(tk2dSpriteAnimator arg1, tk2dSpriteAnimationClip arg2)
+    void StopAnim(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip clip)
     {
         GameObject.Find("TimerSound").audio.Stop();
         GameObject.Find("BunBakeSound").audio.Stop();
