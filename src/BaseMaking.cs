@@ -33,8 +33,8 @@ public class BaseMaking : MonoBehaviour
             Application.LoadLevel(Application.loadedLevel - 1);
         }
 	    // This check runs every frame, so the rotate tween and both flags are applied again on
-	    // every frame while i_Rolling stays at 1.7 or more.
-	    if (GameManager.Instance.i_Rolling >= 1.7f) {
+	    // every frame while f_Rolling stays at 1.7 or more.
+	    if (GameManager.Instance.f_Rolling >= 1.7f) {
             iTween.RotateTo(GameObject.Find("Dough"), iTween.Hash("rotation", new Vector3(0, 0, 90), "time", 0.5f, "easetype", iTween.EaseType.linear));
             GameManager.Instance.b_OnX = true;
 	        GameManager.Instance.b_OnY = true;

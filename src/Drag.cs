@@ -241,16 +241,16 @@ public class Drag : MonoBehaviour {
                             // Two stages run in turn: y stretch grows while b_OnY is false, then x
                             // stretch while b_OnX is true. Each grows 0.01 per drag frame and
                             // stops after passing 0.8, so scale ends near 1.81.
-                            if (GameManager.Instance.i_Rolling <= 0.8f && GameManager.Instance.b_OnY == false)
+                            if (GameManager.Instance.f_Rolling <= 0.8f && GameManager.Instance.b_OnY == false)
                             {
-                                GameManager.Instance.i_Rolling += 0.01F;
+                                GameManager.Instance.f_Rolling += 0.01F;
 
                                 // Scale z is 0; the dough is flat 2D art.
-                                iTween.ScaleUpdate(GameObject.Find("Dough"), iTween.Hash("scale", new Vector3(1, 1 + GameManager.Instance.i_Rolling, 0f)));
+                                iTween.ScaleUpdate(GameObject.Find("Dough"), iTween.Hash("scale", new Vector3(1, 1 + GameManager.Instance.f_Rolling, 0f)));
 
                                 // Kept so the x stage can hold the height reached in the y stage,
                                 // e.g. 1.5 after 50 frames of y rolling.
-                                GameManager.Instance.f_yRollSave = 1 + GameManager.Instance.i_Rolling;
+                                GameManager.Instance.f_yRollSave = 1 + GameManager.Instance.f_Rolling;
 
                                 Debug.Log(GameManager.Instance.f_yRollSave);
                             }

@@ -11,7 +11,7 @@ public class GameManager
     /// <summary>
     /// Dough rolling progress shared with Drag; starts at 0, so the y stage runs first.
     /// </summary>
-    public float i_Rolling;
+    public float f_Rolling;
     public float f_RollingY;
     public float f_yRollSave;
 
